@@ -48,10 +48,13 @@ public class GuyTalkScript : MonoBehaviour {
 	
 	public void ChangeMap(int map)
 	{
+		this.map = map;
 	}
 
 	public void ToggleReset()
 	{
+		resets++;
+		resetsTotal++;
 	}
 	
 	public void UpdateScript()
@@ -321,7 +324,7 @@ public class GuyTalkScript : MonoBehaviour {
 				guyTextTimeout = 5f;
 				map3Progress++;
 			}
-			else if(map3Progress == 6 && guy.FindChild("SpotLight") != null)
+			else if(map3Progress == 6 && guy.FindChild("Spotlight") != null)
 			{
 				guyText.text = "Oh yeah, I had an extra light in my backpack.";
 				guyTextTimeout = 3f;
