@@ -87,7 +87,7 @@ public class FinishScript3 : MonoBehaviour {
 					map3.SetActive(false);
 					map34.SetActive(true);
 					map4.SetActive(true);
-					Camera.current.backgroundColor = new Color(1f,1f,0.874509811f,1f);
+					Camera.main.backgroundColor = new Color(1f,1f,0.874509811f,1f);
 					gameObject.SetActive(false);
 				}
 			}

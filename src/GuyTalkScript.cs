@@ -59,10 +59,11 @@ public class GuyTalkScript : MonoBehaviour {
 	
 	public void UpdateScript()
 	{
-		// While no hint is timed, the hint text acts as the pause/run button through StartActions.
+		// While no hint is timed, the hint text acts as the pause/run button through StartActions,
+		// except while a line waits for a click on guyText.
 		if(hintTextTimeout == 0)
 		{
-			hintText.GetComponent<StartActions>().enabled = true;
+			hintText.GetComponent<StartActions>().enabled = guyTextTimeout != -1f;
 			if(ActionsBar.paused)
 			{
 				hintText.text = "Paused, click here to run.";
@@ -108,13 +109,13 @@ public class GuyTalkScript : MonoBehaviour {
 				hintText.text = "Click on any action in the queue to remove it.";
 				hintTextTimeout = 10f;
 			}
-			else if(resetProgress == 1f && resetsTotal == 4)
+			else if(resetProgress >= 1f && resetsTotal == 4)
 			{
 				guyText.text = "This must be a groundhog temple.";
 				guyTextTimeout = 5f;
 				resetProgress = 4f;
 			}
-			else if(resetProgress == 1f && resetsTotal == 6)
+			else if(resetProgress >= 1f && resetsTotal == 6)
 			{
 				guyText.text = "I guess that means I am technically immortal? Yay...";
 				guyTextTimeout = 4f;

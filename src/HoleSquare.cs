@@ -20,7 +20,7 @@ public class HoleSquare : MonoBehaviour {
 		
 		if(guy != null)
 		{
-			if(collider.bounds.Contains(guy.transform.position) 
+			if(this.collider.bounds.Contains(guy.transform.position) 
 				&& !(guy.actions.current is FallAction))
 			{
 				// Skipped while already falling, so the fall is not restarted each physics step.
@@ -41,7 +41,7 @@ public class HoleSquare : MonoBehaviour {
 		
 		if(guy != null)
 		{
-			if(collider.bounds.Contains(guy.transform.position) 
+			if(this.collider.bounds.Contains(guy.transform.position) 
 				&& !(guy.actions.current is FallAction))
 			{
 				guy.actions.Interrupt(typeof(FallAction).ToString());

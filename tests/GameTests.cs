@@ -40,8 +40,7 @@ public class GameTests {
 			"(usually it is just handcuffs though)", "Let's get out of here!" },
 			output.Split('\n').Where(line => line.StartsWith("guyText: ") && line != "guyText: ").Select(line => line.Substring(9)));
 		Assert.Contains("title: (0.4, 0.9, 0) active", output);
-		Assert.EndsWith("actionSelect: ForwardAction\nhintText: Paused, click here to run.\nguyText: \ntitle: (0.4, 0.9, 0) inactive\n", output);
-		Assert.Contains("hintText: Click on an action to perform it.", output);
+		Assert.EndsWith("hintText: Click on an action to perform it.\nactionSelect: ForwardAction\nguyText: \ntitle: (0.4, 0.9, 0) inactive\n", output);
 	}
 	
 	[Fact]
@@ -71,8 +70,8 @@ public class GameTests {
 	[Fact]
 	public void FallingIntoTheHoleResetsTheLevelButAMummyFallsAlone()
 	{
-		string output = Play("place Hole 0 0 2", Intro, Repeat("queue ForwardAction", 3), "wait 1.5", "show Guy", "wait 1", "show Guy", "show Bob", "wait 12");
-		Assert.Contains("Guy: (0, -0.36, 1.12) active\nhintText: Paused, click here to run.\nGuy: (0, 0, 0) active\nBob: (1, 0, 3) active\n", output);
+		string output = Play("place Hole 0 0 2", Intro, Repeat("queue ForwardAction", 3), "wait 2", "show Guy", "wait 1", "show Guy", "show Bob", "wait 12");
+		Assert.Contains("Guy: (0, -0.46, 1.52) active\nhintText: Paused, click here to run.\nGuy: (0, 0, 0) active\nBob: (1, 0, 3) active\n", output);
 		Assert.Contains("guyText: Whoa, what was that??\nThat did not feel right...\nguyText: Glad I am not dead though!", output);
 		
 		output = Play("place Hole 2 0 3", Intro, Repeat("queue ForwardAction", 2), "wait 3", "show Guy", "show Bob", "wait 10");

@@ -17,10 +17,6 @@ public class Camera : Behaviour {
 		get { return GameObject.all.Where(gameObject => gameObject.activeInHierarchy).Select(gameObject => gameObject.GetComponent<Camera>()).FirstOrDefault(camera => camera && camera.enabled); }
 	}
 
-	public static Camera current {
-		get { return main; }
-	}
-
 	/// <summary>
 	/// Where the point shows: 0 to 1 across and up the screen, and its distance ahead as z.
 	/// </summary>
