@@ -28,7 +28,7 @@ public class FinishScript2 : MonoBehaviour {
 			// reaches 0.5.
 			if(door.transform.position.y < 0.5f)
 			{
-				door.transform.Translate((Vector2.up*Time.deltaTime*3));
+				door.transform.Translate(Vector2.up*Time.deltaTime*3);
 			}
 			else
 			{

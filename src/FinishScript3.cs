@@ -34,7 +34,7 @@ public class FinishScript3 : MonoBehaviour {
 			sand.gameObject.SetActive(true);
 			if(door.transform.position.y < 0.5f)
 			{
-				door.transform.Translate((Vector2.up*Time.deltaTime*3));
+				door.transform.Translate(Vector2.up*Time.deltaTime*3);
 				// The outer door sinks at 0.05 units per second while the sand moves left at 3
 				// units per second.
 				doorOut.transform.Translate(-Vector2.up*Time.deltaTime*0.05f);
